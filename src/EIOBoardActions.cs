@@ -94,12 +94,9 @@ namespace EIOBoard
                 }
                 if (buttonMore != null)
                 {
-                    if (buttonMore.Size.Width != 143)
+                    if (buttonMore.Size.Width != 143 || buttonMore.Size.Height != 22)
                     {
-                        if (buttonMore.Size.Height != 22)
-                        {
-                            buttonMore.Size = new System.Drawing.Size(143, 22);
-                        }
+                        buttonMore.Size = new System.Drawing.Size(143, 22);
                     }
                 }
             }

@@ -21,10 +21,15 @@ namespace EIOBoardLibrary
         public static event EventHandler<EventArgs<ToolStripItemClass>> OnInit;
         public static event EventHandler<EventArgs<ToolStripItemClass>> OnRefresh;
 
+        [XmlAttribute]
         public ToolStripItemType Type { get; set; }
+        [XmlAttribute]
         public string Text { get; set; }
+        [XmlAttribute]
         public bool ShowInToolBar { get; set; }
+        [XmlAttribute]
         public bool ShowInMainMenu { get; set; }
+        [XmlAttribute]
         public bool HasChildren { get; set; }
 
         [XmlIgnore]

@@ -40,6 +40,18 @@ namespace EIOBoard.Tests
             return ToolStripItemClass.Items.Find(delegate(ToolStripItemClass item) { return item.Text == text; });
         }
 
+        public static T Open<T>() where T : Form
+        {
+            foreach (Form form in Application.OpenForms)
+            {
+                if (form is T)
+                {
+                    return (T)form;
+                }
+            }
+            return null;
+        }
+
         public static string[] Texts(ToolStripItemCollection items)
         {
             List<string> texts = new List<string>();

@@ -1,3 +1,5 @@
+using System;
+using System.Drawing;
 using System.Windows.Forms;
 
 using EIOBoardLibrary;
@@ -53,12 +55,12 @@ namespace EIOBoard.Tests
             {
                 EIOBoardData.DASettings.ShowLargeButtons = true;
                 Board.Actions.EnableChattingButtons(true);
-                Assert.Equal(new System.Drawing.Size(90, 55), button.Size);
+                Assert.Equal(new Size(90, 55), button.Size);
                 Assert.Equal(TextImageRelation.ImageAboveText, button.TextImageRelation);
                 Assert.Equal(ToolStripItemImageScaling.None, applet.ImageScaling);
                 Assert.True(applet.AutoSize);
                 Assert.False(button.AutoSize);
-                Assert.Equal(new System.Drawing.Size(143, 22), ((ToolStripItem)plain.ToolStripMoreMenuItem.Control).Size);
+                Assert.Equal(new Size(143, 22), ((ToolStripItem)Board.Item("Messages").ToolStripMoreMenuItem.Control).Size);
 
                 EIOBoardData.DASettings.ShowLargeButtons = false;
                 Board.Actions.EnableDisableSearchButton(true);
@@ -69,6 +71,96 @@ namespace EIOBoard.Tests
             finally
             {
                 ToolStripItemClass.Items.Remove(plain);
+            }
+        }
+
+        [Fact]
+        public void ClickOpensAndClosesTheBoard()
+        {
+            MainForm first = EIOBoardActions.MainForm;
+            Board.Actions.OnEIOBoardButtonClicked(true);
+            Assert.Same(first, EIOBoardActions.MainForm);
+            Assert.True(Board.Actions.IsBoardVisible);
+            Board.Actions.OnEIOBoardButtonClicked(false);
+            Assert.True(first.IsDisposed);
+            Assert.False(Board.Actions.IsBoardVisible);
+            EIOBoardData.LoggedInUser = null;
+            Board.Actions.OnEIOBoardButtonClicked(false);
+            Assert.False(Board.Actions.IsBoardVisible);
+            EIOBoardData.LoggedInUser = "tester";
+            Board.Actions.OnEIOBoardButtonClicked(false);
+            Assert.NotSame(first, EIOBoardActions.MainForm);
+            Assert.True(Board.Actions.IsBoardVisible);
+        }
+
+        [Fact]
+        public void WarningWindowOpensOnlyWhileRunningAndLoggedIn()
+        {
+            EIOBoardData.IsClosing = true;
+            Board.Actions.OpenWarningSysTray();
+            EIOBoardData.IsClosing = false;
+            EIOBoardData.LoggedInUser = null;
+            Board.Actions.OpenWarningSysTray();
+            Assert.Null(Board.Open<WarningSysTrayForm>());
+            EIOBoardData.LoggedInUser = "tester";
+            Board.Actions.OpenWarningSysTray();
+            WarningSysTrayForm first = Board.Open<WarningSysTrayForm>();
+            Assert.True(first.Visible);
+            Board.Actions.OpenWarningSysTray();
+            Assert.Same(first, Board.Open<WarningSysTrayForm>());
+            first.Close();
+            Board.Actions.OpenWarningSysTray();
+            Assert.NotSame(first, Board.Open<WarningSysTrayForm>());
+            Assert.True(Board.Open<WarningSysTrayForm>().Visible);
+        }
+
+        [Fact]
+        public void ActivateMainFormActsOnlyOnAShownBoard()
+        {
+            Board.Actions.ActivateMainForm();
+            Assert.True(Board.Actions.IsBoardVisible);
+            EIOBoardActions.MainForm.Close();
+            EIOBoardActions.MainForm = null;
+            Board.Actions.ActivateMainForm();
+            Assert.Null(EIOBoardActions.MainForm);
+        }
+
+        [Fact]
+        public void StatusIsShownWithItsToolTip()
+        {
+            Board.Actions.DisplayMyStatus("In a meeting", "Back at three");
+            Assert.Equal("In a meeting", EIOBoardActions.MainForm.myStatusLabel.Text);
+            Assert.Equal("Back at three", EIOBoardActions.MainForm.myStatusLabel.ToolTipText);
+        }
+
+        [Fact]
+        public void SavedPlaceAndStateComeBack()
+        {
+            MainForm form = EIOBoardActions.MainForm;
+            form.Bounds = new Rectangle(40, 50, 500, 300);
+            Board.Actions.MainFormSaveState();
+            form.Bounds = new Rectangle(10, 10, 400, 250);
+            form.WindowState = FormWindowState.Minimized;
+            Board.Actions.MainFormLoadState();
+            Assert.Equal(FormWindowState.Normal, form.WindowState);
+            Assert.Equal(new Rectangle(40, 50, 500, 300), form.Bounds);
+        }
+
+        [Fact]
+        public void RefreshToolBarPutsTheControlsBack()
+        {
+            MainForm form = EIOBoardActions.MainForm;
+            form.toolStrip.Items.Clear();
+            ToolStripItemClass notepad = Board.Item("Notepad");
+            notepad.Text = "Editor";
+            try
+            {
+                Board.Actions.RefreshToolBar(this, EventArgs.Empty);
+                Assert.Equal(new string[] { "Messages", "Status", "Editor", "Web Site", "More" }, Board.Texts(form.toolStrip.Items));
+            }
+            finally
+            {
+                notepad.Text = "Notepad";
             }
         }
     }
