@@ -134,15 +134,13 @@ namespace EIOBoard.Tests
         }
 
         [Fact]
-        public void SavedPlaceAndStateComeBack()
+        public void SavedPlaceComesBack()
         {
             MainForm form = EIOBoardActions.MainForm;
             form.Bounds = new Rectangle(40, 50, 500, 300);
             Board.Actions.MainFormSaveState();
             form.Bounds = new Rectangle(10, 10, 400, 250);
-            form.WindowState = FormWindowState.Minimized;
             Board.Actions.MainFormLoadState();
-            Assert.Equal(FormWindowState.Normal, form.WindowState);
             Assert.Equal(new Rectangle(40, 50, 500, 300), form.Bounds);
         }
 

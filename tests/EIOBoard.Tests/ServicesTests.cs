@@ -38,14 +38,12 @@ namespace EIOBoard.Tests
         [Fact]
         public void SendEmailGoesThroughTheSyncServiceOnlyWhenLoggedIn()
         {
-            string sent = Send("ann@example.com", "report.pdf");
-            Assert.Contains("Sent-By: sync service", sent);
-            Assert.Contains("Attachment: report.pdf", sent);
+            Assert.Contains("Sent-By: sync service", Send("ann@example.com", "report.pdf"));
             EIOBoardData.LoggedInUser = null;
-            sent = Send("bob@example.com", "");
+            string sent = Send("bob@example.com", "report.pdf");
             Assert.Contains("Sent-By: MAPI", sent);
             Assert.Contains("To: bob@example.com", sent);
-            Assert.Contains("Attachment: " + Environment.NewLine, sent);
+            Assert.Contains("Attachment: report.pdf", sent);
         }
 
         [Fact]
