@@ -25,15 +25,14 @@ namespace Stubs
         }
 
         /// <summary>
-        /// Writes one message into the outbox and returns the file's path.
+        /// Writes one message into the outbox.
         /// </summary>
-        public static string Write(string sentBy, string toAddress, string subject, string body, string attachment)
+        public static void Write(string sentBy, string toAddress, string subject, string body, string attachment)
         {
             Directory.CreateDirectory(Folder);
             string path = Path.Combine(Folder, string.Format("{0:yyyyMMdd-HHmmss}-{1:N}.txt", DateTime.Now, Guid.NewGuid()));
             File.WriteAllText(path, string.Format("Sent-By: {0}{5}To: {1}{5}Subject: {2}{5}Attachment: {3}{5}{5}{4}{5}"
                 , sentBy, toAddress, subject, attachment, body, Environment.NewLine));
-            return path;
         }
     }
 }

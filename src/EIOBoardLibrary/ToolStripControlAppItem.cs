@@ -5,16 +5,13 @@ namespace EIOBoardLibrary
     /// </summary>
     public class ToolStripControlAppItem
     {
+        /// <summary>
+        /// hasChildren is already shown by the kind of control made, so nothing keeps it.
+        /// </summary>
         public ToolStripControlAppItem(bool hasChildren, object control)
         {
-            HasChildren = hasChildren;
             Control = control;
         }
-
-        /// <summary>
-        /// Whether the item has children, so the control can hold them in its drop-down.
-        /// </summary>
-        public bool HasChildren { get; private set; }
 
         /// <summary>
         /// The toolbar or menu item it wraps.

@@ -1,7 +1,5 @@
 // Stand-in for the MAPI messages control: Send writes the composed message into the outbox folder
 // (see Stubs.Outbox), marked as sent by MAPI. There is no address book and no compose dialog here.
-using System;
-
 namespace MSMAPI
 {
     public class MAPIMessagesClass : MAPIMessages
@@ -33,10 +31,6 @@ namespace MSMAPI
 
         public void Send(bool dialog)
         {
-            if (SessionID == 0)
-            {
-                throw new InvalidOperationException("No MAPI session is signed on.");
-            }
             Stubs.Outbox.Write("MAPI", RecipAddress, MsgSubject, MsgNoteText, AttachmentPathName);
         }
     }
