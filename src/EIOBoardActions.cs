@@ -212,6 +212,8 @@ namespace EIOBoard
             // blocking.
             if (Monitor.TryEnter(mainFormLockObj, 1))
             {
+                // A call nested in the opening on the same thread leaves the guard as it found it.
+                bool wasOpeningMainForm = isOpeningMainForm;
                 try
                 {
                     if (!isOpeningMainForm)
@@ -244,7 +246,7 @@ namespace EIOBoard
                 finally
                 {
                     Monitor.Exit(mainFormLockObj);
-                    isOpeningMainForm = false;
+                    isOpeningMainForm = wasOpeningMainForm;
                 }
             }
             // The tray warning window is discarded on every call, even when the lock was not
@@ -508,33 +510,33 @@ namespace EIOBoard
                 _mapis.LogonUI = true;
                 _mapis.DownLoadMail = false;
 
-                _mapis.SignOn();
                 _mapis.NewSession = true;
-
-                MSMAPI.MAPIMessages _mapiMsgs = new MSMAPI.MAPIMessagesClass();
-                _mapiMsgs.SessionID = _mapis.SessionID;
-                _mapiMsgs.Compose();
-                _mapiMsgs.RecipAddress = toAddress;
-                // With AddressResolveUI on, an address that cannot be resolved makes ResolveName
-                // show a dialog.
-                _mapiMsgs.AddressResolveUI = true;
-                _mapiMsgs.ResolveName();
-                _mapiMsgs.MsgSubject = subject;
-                _mapiMsgs.MsgNoteText = body;
-
-                if (!string.IsNullOrEmpty(fileName))
-                {
-                    _mapiMsgs.AttachmentPathName = fileName;
-                }
+                _mapis.SignOn();
 
                 try
                 {
+                    MSMAPI.MAPIMessages _mapiMsgs = new MSMAPI.MAPIMessagesClass();
+                    _mapiMsgs.SessionID = _mapis.SessionID;
+                    _mapiMsgs.Compose();
+                    _mapiMsgs.RecipAddress = toAddress;
+                    // With AddressResolveUI on, an address that cannot be resolved makes ResolveName
+                    // show a dialog.
+                    _mapiMsgs.AddressResolveUI = true;
+                    _mapiMsgs.ResolveName();
+                    _mapiMsgs.MsgSubject = subject;
+                    _mapiMsgs.MsgNoteText = body;
+
+                    if (!string.IsNullOrEmpty(fileName))
+                    {
+                        _mapiMsgs.AttachmentPathName = fileName;
+                    }
+
                     // Passing true shows the compose dialog instead of sending silently.
                     _mapiMsgs.Send(true);
                 }
                 finally
                 {
-                    // Sign-off runs even when Send throws.
+                    // Sign-off runs even when composing, resolving or sending throws.
                     _mapis.SignOff();
                 }
             }

@@ -91,6 +91,18 @@ namespace EIOBoard.Tests
             Board.Actions.OnEIOBoardButtonClicked(false);
             Assert.NotSame(first, EIOBoardActions.MainForm);
             Assert.True(Board.Actions.IsBoardVisible);
+            // Clicks nested in the opening are dropped and leave the guard to the opening call.
+            Board.Actions.OnEIOBoardButtonClicked(false);
+            EventHandler<HelperLibrary.EventArgs<ToolStripItemClass>> nested = null;
+            nested = delegate
+            {
+                ToolStripItemClass.OnRefresh -= nested;
+                Board.Actions.OnEIOBoardButtonClicked(false);
+                Board.Actions.OnEIOBoardButtonClicked(false);
+            };
+            ToolStripItemClass.OnRefresh += nested;
+            Board.Actions.OnEIOBoardButtonClicked(false);
+            Assert.True(Board.Actions.IsBoardVisible);
         }
 
         [Fact]
