@@ -504,40 +504,40 @@ namespace EIOBoard
             else
             {
                 // Always use the embedded MAPI 
-                MSMAPI.MAPISession _mapis = new MSMAPI.MAPISessionClass();
+                MSMAPI.MAPISession mapiSession = new MSMAPI.MAPISessionClass();
                 // LogonUI lets MAPI prompt for a profile. DownLoadMail off means signing on does
                 // not fetch new mail.
-                _mapis.LogonUI = true;
-                _mapis.DownLoadMail = false;
+                mapiSession.LogonUI = true;
+                mapiSession.DownLoadMail = false;
 
-                _mapis.NewSession = true;
-                _mapis.SignOn();
+                mapiSession.NewSession = true;
+                mapiSession.SignOn();
 
                 try
                 {
-                    MSMAPI.MAPIMessages _mapiMsgs = new MSMAPI.MAPIMessagesClass();
-                    _mapiMsgs.SessionID = _mapis.SessionID;
-                    _mapiMsgs.Compose();
-                    _mapiMsgs.RecipAddress = toAddress;
+                    MSMAPI.MAPIMessages mapiMessages = new MSMAPI.MAPIMessagesClass();
+                    mapiMessages.SessionID = mapiSession.SessionID;
+                    mapiMessages.Compose();
+                    mapiMessages.RecipAddress = toAddress;
                     // With AddressResolveUI on, an address that cannot be resolved makes ResolveName
                     // show a dialog.
-                    _mapiMsgs.AddressResolveUI = true;
-                    _mapiMsgs.ResolveName();
-                    _mapiMsgs.MsgSubject = subject;
-                    _mapiMsgs.MsgNoteText = body;
+                    mapiMessages.AddressResolveUI = true;
+                    mapiMessages.ResolveName();
+                    mapiMessages.MsgSubject = subject;
+                    mapiMessages.MsgNoteText = body;
 
                     if (!string.IsNullOrEmpty(fileName))
                     {
-                        _mapiMsgs.AttachmentPathName = fileName;
+                        mapiMessages.AttachmentPathName = fileName;
                     }
 
                     // Passing true shows the compose dialog instead of sending silently.
-                    _mapiMsgs.Send(true);
+                    mapiMessages.Send(true);
                 }
                 finally
                 {
                     // Sign-off runs even when composing, resolving or sending throws.
-                    _mapis.SignOff();
+                    mapiSession.SignOff();
                 }
             }
         }
